@@ -152,6 +152,17 @@ namespace PMXMLX11
             [MarshalAs(UnmanagedType.BStr), In] string Palam2 = "", 
             [In] int Flags1 = 0, 
             [In] int Flags2 = 0);
+
+        /// <summary>
+        /// The component's events. Like the methods they have no body here: the runtime wires them
+        /// to __XMLCheck_EventProvider through the ComEventInterface attribute of __XMLCheck_Event.
+        /// </summary>
+        public virtual extern event __XMLCheck_FinishEventHandler Finish;
+        public virtual extern event __XMLCheck_JumpEventHandler Jump;
+        public virtual extern event __XMLCheck_StartDataCheckEventHandler StartDataCheck;
+        public virtual extern event __XMLCheck_ListHideEventHandler ListHide;
+        public virtual extern event __XMLCheck_ListShowEventHandler ListShow;
+        public virtual extern event __XMLCheck_RequiredHelpEventHandler RequiredHelp;
     }
     /// <summary>
     /// This hidden interface also exposes read-only properties that the coclass does not declare:
@@ -264,6 +275,110 @@ namespace PMXMLX11
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void StartWizard([Optional, In, MarshalAs(UnmanagedType.IDispatch), IDispatchConstant] object OwnerForm);
     }
+
+    /// <summary>
+    /// The interfaces that users create. The CoClass attribute makes new XMLCheck() create an
+    /// XMLCheckClass, and likewise for XMLExport and XMLImport. Each has its default interface's
+    /// GUID.
+    /// </summary>
+    [ComImport]
+    [Guid("FC599B9F-44EC-41FE-869B-57BE576F7BA4")]
+    [CoClass(typeof(XMLCheckClass))]
+    public interface XMLCheck : _XMLCheck, __XMLCheck_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("8CDB2D92-6F10-4CB2-BCDB-CCA7AA102CC9")]
+    [CoClass(typeof(XMLExportClass))]
+    public interface XMLExport : _XMLExport
+    {
+    }
+
+    [ComImport]
+    [Guid("D16B8016-BA00-4E2D-BD5C-3FE1F6C03DE5")]
+    [CoClass(typeof(XMLImportClass))]
+    public interface XMLImport : _XMLImport
+    {
+    }
+
+    /// <summary>
+    /// The component's outgoing event interface. It is dispatch only, and the component calls its
+    /// methods on every sink that is advised on the connection point.
+    /// </summary>
+    [ComImport]
+    [Guid("29B9AAE4-234A-4FC4-B43B-D00DD60EA642")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible)]
+    public interface __XMLCheck
+    {
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Finish();
+
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Jump(
+            [MarshalAs(UnmanagedType.BStr), In] string a, 
+            [MarshalAs(UnmanagedType.BStr), In] string b, 
+            [MarshalAs(UnmanagedType.BStr), In] string c, 
+            [MarshalAs(UnmanagedType.BStr), In] string d, 
+            [MarshalAs(UnmanagedType.BStr), In] string e);
+
+        [DispId(3)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartDataCheck();
+
+        [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ListHide();
+
+        [DispId(5)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ListShow();
+
+        [DispId(6)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RequiredHelp([In] int a);
+    }
+
+    /// <summary>
+    /// The .NET side of __XMLCheck: one event for each of its methods. ComEventInterface names
+    /// the provider that a runtime creates with the COM object to subscribe to them.
+    /// </summary>
+    [ComEventInterface(typeof(__XMLCheck), typeof(__XMLCheck_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface __XMLCheck_Event
+    {
+        event __XMLCheck_FinishEventHandler Finish;
+        event __XMLCheck_JumpEventHandler Jump;
+        event __XMLCheck_StartDataCheckEventHandler StartDataCheck;
+        event __XMLCheck_ListHideEventHandler ListHide;
+        event __XMLCheck_ListShowEventHandler ListShow;
+        event __XMLCheck_RequiredHelpEventHandler RequiredHelp;
+    }
+
+    /// <summary>
+    /// One delegate for each event of __XMLCheck, with the parameters of its method.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void __XMLCheck_FinishEventHandler();
+
+    [ComVisible(false)]
+    public delegate void __XMLCheck_JumpEventHandler(string a, string b, string c, string d, string e);
+
+    [ComVisible(false)]
+    public delegate void __XMLCheck_StartDataCheckEventHandler();
+
+    [ComVisible(false)]
+    public delegate void __XMLCheck_ListHideEventHandler();
+
+    [ComVisible(false)]
+    public delegate void __XMLCheck_ListShowEventHandler();
+
+    [ComVisible(false)]
+    public delegate void __XMLCheck_RequiredHelpEventHandler(int a);
 
     /// <summary>
     /// This is a dual interface, so a call can go through the vtable or through IDispatch. The

@@ -364,6 +364,14 @@ namespace PMXMLX11
 			}
 		}
 
+		// The interface's events call the add_ and remove_ methods above
+		event __XMLCheck_FinishEventHandler __XMLCheck_Event.Finish { add { add_Finish(value); } remove { remove_Finish(value); } }
+		event __XMLCheck_JumpEventHandler __XMLCheck_Event.Jump { add { add_Jump(value); } remove { remove_Jump(value); } }
+		event __XMLCheck_StartDataCheckEventHandler __XMLCheck_Event.StartDataCheck { add { add_StartDataCheck(value); } remove { remove_StartDataCheck(value); } }
+		event __XMLCheck_ListHideEventHandler __XMLCheck_Event.ListHide { add { add_ListHide(value); } remove { remove_ListHide(value); } }
+		event __XMLCheck_ListShowEventHandler __XMLCheck_Event.ListShow { add { add_ListShow(value); } remove { remove_ListShow(value); } }
+		event __XMLCheck_RequiredHelpEventHandler __XMLCheck_Event.RequiredHelp { add { add_RequiredHelp(value); } remove { remove_RequiredHelp(value); } }
+
 		// EventProvider Constructor
 		// Call this constructor by passing a reference to the coclass that implements this interface
 		public __XMLCheck_EventProvider(object ObjWithEvents)
