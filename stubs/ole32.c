@@ -72,6 +72,12 @@ static HRESULT NotImpl(void) { return E_NOTIMPL; }
 
 static uint32_t AddRef(Iface *self) { return __atomic_add_fetch(&self->obj->refs, 1, __ATOMIC_SEQ_CST); }
 
+static void FreeSink(Sink *s)
+{
+    ((uint32_t (*)(Com *))s->events->vtbl[2])(s->events);
+    free(s);
+}
+
 static uint32_t Release(Iface *self)
 {
     Obj *o = self->obj;
@@ -80,8 +86,7 @@ static uint32_t Release(Iface *self)
         while (o->sinks) {
             Sink *s = o->sinks;
             o->sinks = s->next;
-            ((uint32_t (*)(Com *))s->events->vtbl[2])(s->events);
-            free(s);
+            FreeSink(s);
         }
         free(o);
     }
@@ -219,8 +224,7 @@ static HRESULT Unadvise(Iface *self, uint32_t cookie)
         Sink *s = *at;
         if (s->cookie == cookie) {
             *at = s->next;
-            ((uint32_t (*)(Com *))s->events->vtbl[2])(s->events);
-            free(s);
+            FreeSink(s);
             return S_OK;
         }
     }
