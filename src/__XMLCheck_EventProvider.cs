@@ -383,8 +383,28 @@ namespace PMXMLX11
 		// IDisposable Support
 		public void Dispose()
 		{
-			// Only suppresses finalization. Subscribed sinks stay advised and the connection point
-			// is not released here.
+			// Unadvises every subscribed sink and releases the connection point, as removing the
+			// last handler does. A later add_ call runs Init again.
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int i = 0; i < count; i++)
+					{
+						__XMLCheck_SinkHelper eventSinkHelper = (__XMLCheck_SinkHelper)m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -87,5 +87,14 @@ namespace PMXMLX11.Tests
             RaiseFinish();
             Assert.Equal(1, first);
         }
+
+        [Fact]
+        public void DisposingTheProviderDisconnectsItsHandlers()
+        {
+            provider.Finish += firstHandler;
+            ((IDisposable)provider).Dispose();
+            RaiseFinish();
+            Assert.Equal(0, first);
+        }
     }
 }
