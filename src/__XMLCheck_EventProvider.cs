@@ -17,12 +17,10 @@ namespace PMXMLX11
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
 			// Identifies the outgoing event interface whose connection point is requested from the
 			// component.
-			System.Guid g = new System.Guid(new byte[] { 0xE4, 0xAA, 0xB9, 0x29, 0x4A, 0x23, 0xC4, 0x4F, 0xB4, 0x3B, 0xD0, 0x0D, 0xD6, 0x0E, 0xA6, 0x42 });
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+			System.Guid g = typeof(__XMLCheck).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		// Event Support for Event Finish
