@@ -38,13 +38,10 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
 				// Advise runs before the sink is stored. If it throws, the sink never enters the
-				// list and nothing needs undoing.
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				// The cookie is the only way to Unadvise this sink later, so it is kept on the
-				// sink itself.
-				eventSinkHelper.m_dwCookie = cookie;
+				// list and nothing needs undoing. The cookie is the only way to Unadvise this sink
+				// later, so it is kept on the sink itself.
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_FinishDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
@@ -107,9 +104,7 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_JumpDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
@@ -160,9 +155,7 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_StartDataCheckDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
@@ -213,9 +206,7 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_ListHideDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
@@ -266,9 +257,7 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_ListShowDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
@@ -319,9 +308,7 @@ namespace PMXMLX11
 					Init();
 				}
 				__XMLCheck_SinkHelper eventSinkHelper = new __XMLCheck_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_RequiredHelpDelegate = _delegate;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			}
