@@ -47,7 +47,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_Finish(__XMLCheck_FinishEventHandler _delegate)
@@ -90,7 +90,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		// Event Support for Event Jump
@@ -110,7 +110,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_Jump(__XMLCheck_JumpEventHandler _delegate)
@@ -141,7 +141,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		// Event Support for Event StartDataCheck
@@ -161,7 +161,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_StartDataCheck(__XMLCheck_StartDataCheckEventHandler _delegate)
@@ -192,7 +192,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		// Event Support for Event ListHide
@@ -212,7 +212,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_ListHide(__XMLCheck_ListHideEventHandler _delegate)
@@ -243,7 +243,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		// Event Support for Event ListShow
@@ -263,7 +263,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_ListShow(__XMLCheck_ListShowEventHandler _delegate)
@@ -294,7 +294,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		// Event Support for Event RequiredHelp
@@ -314,7 +314,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		public void remove_RequiredHelp(__XMLCheck_RequiredHelpEventHandler _delegate)
@@ -345,7 +345,7 @@ namespace PMXMLX11
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this); ;
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 
