@@ -1,10 +1,5 @@
-#pragma warning disable 108
-
 namespace PMXMLX11
 {
-
-#pragma warning restore 108
-
 	/// <summary>
 	/// Relays the component's events to .NET delegates. Every subscribed handler gets its own sink,
 	/// advised separately on a single shared connection point.
